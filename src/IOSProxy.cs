@@ -1,15 +1,23 @@
 using UnityEngine;
 
+using System.Collections;
 using System.Net;
 using System.Net.Sockets;
+using CielaSpike;
 
 public class IOSProxy
 {
 	private static byte seqNum = 0;
 	private static byte lastReceivedSeqNum = 0;
+	private static UdpClient battleUdpClient;
+	private static IPEndPoint battleOpponent;
 	
 	public static void StartServer()
 	{
+		if(Constants.commUdpClient != null) {
+			Constants.commUdpClient.Close();
+		}
+		Constants.commUdpClient = new UdpClient(Constants.RACK_COMM_PORT);
 	}
 
     public static void StartSearchServer()
@@ -18,14 +26,58 @@ public class IOSProxy
 
     public static void StartBattleServer()
     {
+		OpenBattleSocket(Constants.COMM_PORT);
+		WaitBattleConnect(true);
     }
 
     public static void StartBattleSearchServer()
     {
+		OpenBattleSocket(0);
+		byte[] cmd = BTBattleCmd.createClientConnectCmd();
+		battleUdpClient.Send(cmd, cmd.Length, Constants.IPADR_EXP_ADDRESS, Constants.COMM_PORT);
+		WaitBattleConnect(false);
     }
+
+	private static void OpenBattleSocket(int port)
+	{
+		if(battleUdpClient != null) {
+			battleUdpClient.Close();
+		}
+		battleOpponent = null;
+		battleUdpClient = new UdpClient(port);
+	}
+
+	private static void WaitBattleConnect(bool iamServer)
+	{
+		TitleBehavior title = Object.FindObjectOfType<TitleBehavior>();
+		title.StartCoroutineAsync(ReceiveBattleConnect(title, battleUdpClient, iamServer));
+	}
+
+	/// <summary>
+	/// Waits in the background for a connect; on the frame's thread its sender becomes the battle
+	/// opponent and the title goes on to the match, as server or as client.
+	/// </summary>
+	private static IEnumerator ReceiveBattleConnect(TitleBehavior title, UdpClient udp, bool iamServer)
+	{
+		IPEndPoint remoteEP = null;
+		while(udp.Receive(ref remoteEP)[0] != BTBTLCMD.CMD_CLIENT_CONNECT) {
+		}
+		yield return Ninja.JumpToUnity;
+		battleOpponent = remoteEP;
+		if(iamServer) {
+			SendBattleCommand(BTBattleCmd.createClientConnectCmd());
+			title.goNextStage("true");
+		}else {
+			title.setServerIP(remoteEP.Address.ToString());
+			title.goNextStage("false");
+		}
+	}
 
 	public static void SendBattleCommand(byte[] cmd)
 	{
+		if(battleOpponent != null) {
+			battleUdpClient.Send(cmd, cmd.Length, battleOpponent);
+		}
 	}
 
 	/// <summary>

@@ -40,16 +40,13 @@ public class ShopTest : MonoBehaviour {
 		SoomlaStore.StopIabServiceInBg();
 	}
 
-	/// <summary>
-	/// All three buy methods buy the same item; only the payload string differs.
-	/// </summary>
 	public void Buy7(){
 		StoreInventory.BuyItem(SmashItem.SMASH_ITEM_7.ItemId, "smash_7");
 	}
 	public void Buy40(){
-		StoreInventory.BuyItem(SmashItem.SMASH_ITEM_7.ItemId, "smash_40");
+		StoreInventory.BuyItem(SmashItem.SMASH_ITEM_40.ItemId, "smash_40");
 	}
 	public void Buy100(){
-		StoreInventory.BuyItem(SmashItem.SMASH_ITEM_7.ItemId, "smash_100");
+		StoreInventory.BuyItem(SmashItem.SMASH_ITEM_100.ItemId, "smash_100");
 	}
 }

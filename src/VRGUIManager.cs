@@ -117,5 +117,6 @@ public class VRGUIManager : MonoBehaviour {
 		if (CardboardSetting.cardboardEnable == false) {
 			cardboard.VRModeEnabled = false;
 		}
+		StartCoroutine (SetCardboardEneble ());
 	}
 }

@@ -210,7 +210,7 @@ public class Explorer : MonoBehaviour {
 		// UDP broadcasts can be lost, so the request is sent five times.
 		for (int i = 0; i < 5; i++) {
 			Debug.Log ("send EXP.");
-			s.Send (echo, echo.Length, "255.255.255.255", Constants.IPADR_EXP_PORT);
+			s.Send (echo, echo.Length, Constants.IPADR_EXP_ADDRESS, Constants.IPADR_EXP_PORT);
 		}
 		s.Close();
 	}
@@ -539,6 +539,10 @@ public class Constants : MonoBehaviour {
 	/// Explorer broadcasts on this port, and IPAdrResponder listens on it.
 	/// </summary>
 	public static int IPADR_EXP_PORT = 5102;
+	/// <summary>
+	/// Explorer and the 2P search send here; runs on one machine set it to 127.0.0.1.
+	/// </summary>
+	public static string IPADR_EXP_ADDRESS = "255.255.255.255";
 }
 
 

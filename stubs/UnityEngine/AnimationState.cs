@@ -1,0 +1,14 @@
+// Stand-in for the Unity engine's AnimationState: one named clip's layer, wrap mode, length and play state.
+namespace UnityEngine
+{
+	public class AnimationState
+	{
+		public string name;
+		public int layer;
+		public WrapMode wrapMode;
+		public float length = 1f;
+		public float time;
+		public float weight;
+		public bool playing;
+	}
+}
