@@ -174,11 +174,11 @@ public class SocialAndStoreTests : GameTest
 		list.GetChild(0).GetComponentInChildren<Button>().onClick.Invoke();
 		Play(1);
 		Assert.Equal(12, list.childCount);
+		Assert.Equal(11, AppSteroidServer.actions.Count);
 		sample.OnClickDeleteAll();
 		Play(1);
 		Assert.Equal(1, list.childCount);
-		FASUserAction.FetchAllUserActions(1, false, (actions, meta, error) => Assert.Empty(actions));
-		Play(1);
+		Assert.Empty(AppSteroidServer.actions);
 	}
 
 	[Fact]
