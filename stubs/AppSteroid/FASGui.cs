@@ -25,7 +25,7 @@ namespace Cyvanix.AppSteroid
 
 		public static void ShowGUI(Mode mode, string path, Mode closeMode, bool unused, Action onClose)
 		{
-			AppSteroidServer.shown = new GUIScreen { mode = mode, path = path, onClose = onClose };
+			AppSteroidServer.shown = new GUIScreen { mode = mode, onClose = onClose };
 		}
 
 		/// <summary>

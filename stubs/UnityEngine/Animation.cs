@@ -12,7 +12,7 @@ namespace UnityEngine
 		{
 			get {
 				if (!states.ContainsKey(name)) {
-					states[name] = new AnimationState { name = name };
+					states[name] = new AnimationState();
 				}
 				return states[name];
 			}
@@ -31,7 +31,6 @@ namespace UnityEngine
 			}
 			target.playing = true;
 			target.time = 0f;
-			target.weight = 1f;
 			return true;
 		}
 
@@ -42,9 +41,7 @@ namespace UnityEngine
 
 		public void Blend(string name, float targetWeight, float fadeLength)
 		{
-			AnimationState s = this[name];
-			s.weight = targetWeight;
-			s.playing = targetWeight > 0f;
+			this[name].playing = targetWeight > 0f;
 		}
 
 		public void Stop()

@@ -3,12 +3,10 @@ namespace UnityEngine
 {
 	public class AnimationState
 	{
-		public string name;
 		public int layer;
 		public WrapMode wrapMode;
 		public float length = 1f;
 		public float time;
-		public float weight;
 		public bool playing;
 	}
 }

@@ -7,7 +7,6 @@ namespace UnityEngine
 		public bool loop;
 		public bool mute;
 		public bool isPlaying;
-		internal AudioClip lastOneShot;
 
 		public void Play()
 		{
@@ -16,7 +15,6 @@ namespace UnityEngine
 
 		public void PlayOneShot(AudioClip clip)
 		{
-			lastOneShot = clip;
 		}
 
 		/// <summary>

@@ -1,8 +1,7 @@
-// Stand-in for the Unity engine's Behaviour: a component that can be enabled.
+// Stand-in for the Unity engine's Behaviour: the base of scripted and engine components.
 namespace UnityEngine
 {
 	public class Behaviour : Component
 	{
-		public bool enabled = true;
 	}
 }

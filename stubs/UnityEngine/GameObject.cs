@@ -10,10 +10,6 @@ namespace UnityEngine
 		internal List<Component> components = new List<Component>();
 		private bool active = true;
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name)
 		{
 			this.name = name;

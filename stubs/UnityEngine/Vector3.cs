@@ -21,10 +21,5 @@ namespace UnityEngine
 		{
 			return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
 		}
-
-		public override string ToString()
-		{
-			return "(" + x + ", " + y + ", " + z + ")";
-		}
 	}
 }

@@ -6,7 +6,6 @@ namespace Cyvanix.AppSteroid.Managers
 	public class GUIScreen
 	{
 		public FASGui.Mode mode;
-		public string path;
 		internal Action onClose;
 	}
 }
