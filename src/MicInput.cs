@@ -84,9 +84,9 @@ public class MicInput : MonoBehaviour {
         if (!micConnected) {
             return volume;
         }
-        // Reads the first SAMPLE_CNT samples from the start of the looping clip. If they sum to
-        // zero, it uses the source's output data instead.
-        goAudioSource.clip.GetData(data,0);
+        // Reads the last SAMPLE_CNT samples recorded before the microphone's position in the
+        // looping clip. If they sum to zero, it uses the source's output data instead.
+        goAudioSource.clip.GetData(data,Mathf.Max(0, Microphone.GetPosition(Microphone.devices[0]) - SAMPLE_CNT));
         foreach(float inputDataLevel in data) {
             volume += Mathf.Abs(inputDataLevel);
         }

@@ -78,8 +78,9 @@ public class Racket : MonoBehaviour {
 	}
 
 	private void stopAllAnimation(){
-		// Fades every clip's weight to zero over 0.2 s, matching the cross-fade time used after
-		// it.
+		// Stops a running shot's return to waiting, then fades every clip's weight to zero over
+		// 0.2 s, matching the cross-fade time used after it.
+		StopCoroutine ("checkAttackAnimation");
 		animation.Blend("Wait."+this.DIR_R, 0, 0.2f);
 		animation.Blend("Wait."+this.DIR_L, 0, 0.2f);
 		animation.Blend("Shot."+this.DIR_R, 0, 0.2f);

@@ -70,8 +70,8 @@ public class RacketTests : GameTest
 		MicInput deaf = Make<MicInput>();
 		deaf.gameObject.SetActive(true);
 		Play(12);
-		float[] shout = new float[MicInput.SAMPLE_CNT];
-		for (int i = 0; i < shout.Length; i++) {
+		float[] shout = new float[MicInput.SAMPLE_CNT * 2];
+		for (int i = MicInput.SAMPLE_CNT; i < shout.Length; i++) {
 			shout[i] = i % 2 == 0 ? 0.5f : -0.5f;
 		}
 		Microphone.AddDevice("mic", shout);

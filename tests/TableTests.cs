@@ -79,6 +79,7 @@ public class TableTests : GameTest
 		Vector3[] cams = { Constants.CAM_POS_STAGE_1, Constants.CAM_POS_STAGE_2, Constants.CAM_POS_STAGE_3 };
 		float[] gravities = { Constants.BALL_GRAVITY_STAGE_1, Constants.BALL_GRAVITY_STAGE_2, Constants.BALL_GRAVITY_STAGE_3 };
 		int[] ratios = { Constants.enemyReceiveRatio1, Constants.enemyReceiveRatio2, Constants.enemyReceiveRatio3 };
+		Assert.Equal(new[] { Constants.BALL_SCALE_STAGE_1, gravities[0], Constants.BALL_SRV_STAGE_1, ratios[0] }, new[] { Constants.BALL_SCALE_NORMAL, Constants.BALL_GRAVITY_NORMAL, Constants.BALL_SRV_NORMAL, Constants.enemyReveiveRatio });
 		for (int row = 0; row < 3; row++) {
 			Pick(settings, 0);
 			Assert.True(stage.gameObject.activeSelf && !settings.gameObject.activeSelf);

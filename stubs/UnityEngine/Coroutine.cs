@@ -8,6 +8,7 @@ namespace UnityEngine
 		private IEnumerator routine;
 		internal float due;
 		internal bool done;
+		internal string methodName;
 
 		internal Coroutine(IEnumerator routine)
 		{

@@ -19,5 +19,10 @@ namespace UnityEngine
 		{
 			return Math.Min(a, b);
 		}
+
+		public static int Max(int a, int b)
+		{
+			return Math.Max(a, b);
+		}
 	}
 }

@@ -23,7 +23,14 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(string methodName, object value = null)
 		{
-			return StartCoroutine((IEnumerator)Send(methodName, value));
+			Coroutine coroutine = StartCoroutine((IEnumerator)Send(methodName, value));
+			coroutine.methodName = methodName;
+			return coroutine;
+		}
+
+		public void StopCoroutine(string methodName)
+		{
+			coroutines.FindAll(c => c.methodName == methodName).ForEach(c => c.done = true);
 		}
 
 		internal void PlayCoroutines()

@@ -205,14 +205,14 @@ public class CardboardSetting : MonoBehaviour {
 
 public class Explorer : MonoBehaviour {
 	public void SendExplore(){
-		UdpClient s = new UdpClient (Constants.IPADR_EXP_PORT);
-		byte[] echo = { 0x30, 0x31, 0x32, 0x33 };
-		// UDP broadcasts can be lost, so the request is sent five times.
-		for (int i = 0; i < 5; i++) {
-			Debug.Log ("send EXP.");
-			s.Send (echo, echo.Length, Constants.IPADR_EXP_ADDRESS, Constants.IPADR_EXP_PORT);
+		using (UdpClient s = new UdpClient (Constants.IPADR_EXP_PORT)) {
+			byte[] echo = { 0x30, 0x31, 0x32, 0x33 };
+			// UDP broadcasts can be lost, so the request is sent five times.
+			for (int i = 0; i < 5; i++) {
+				Debug.Log ("send EXP.");
+				s.Send (echo, echo.Length, Constants.IPADR_EXP_ADDRESS, Constants.IPADR_EXP_PORT);
+			}
 		}
-		s.Close();
 	}
 	
 	public void shutdown(){
@@ -475,20 +475,20 @@ public class Constants : MonoBehaviour {
 	public static IPEndPoint opponentip;
 	public static UdpClient commUdpClient;
 
-	public static float BALL_SCALE_NORMAL = Constants.BALL_SCALE_STAGE_1;
 	public static float BALL_SCALE_STAGE_1 = 1.5f;
+	public static float BALL_SCALE_NORMAL = Constants.BALL_SCALE_STAGE_1;
 	public static float BALL_SCALE_STAGE_2 = 1.5f;
 	public static float BALL_SCALE_STAGE_3 = 1.5f;
 	public static float BALL_SCALE_STAGE_4 = 1.5f;
 
-	public static float BALL_GRAVITY_NORMAL = Constants.BALL_GRAVITY_STAGE_1;
 	public static float BALL_GRAVITY_STAGE_1 = 0.008f;
+	public static float BALL_GRAVITY_NORMAL = Constants.BALL_GRAVITY_STAGE_1;
 	public static float BALL_GRAVITY_STAGE_2 = 0.027f;
 	public static float BALL_GRAVITY_STAGE_3 = 0.045f;
 	public static float BALL_GRAVITY_STAGE_4 = 0.03f;
 	
-	public static float BALL_SRV_NORMAL = Constants.BALL_SRV_STAGE_1;
 	public static float BALL_SRV_STAGE_1 = 0.6f;
+	public static float BALL_SRV_NORMAL = Constants.BALL_SRV_STAGE_1;
 	public static float BALL_SRV_STAGE_2 = 0.7f;
 	public static float BALL_SRV_STAGE_3 = 1.0f;
 	public static float BALL_SRV_STAGE_4 = 2.0f;
@@ -507,8 +507,8 @@ public class Constants : MonoBehaviour {
 	public static Quaternion CAM_ROT_STAGE_2 = Quaternion.Euler (new Vector3 (27.20f, 0f, 0f));
 	public static Quaternion CAM_ROT_STAGE_3 = Quaternion.Euler (new Vector3 (27.20f, 0f, 0f));
 
-	public static int enemyReveiveRatio = enemyReceiveRatio1;
 	public static int enemyReceiveRatio1 = 70;
+	public static int enemyReveiveRatio = enemyReceiveRatio1;
 	public static int enemyReceiveRatio2 = 85;
 	public static int enemyReceiveRatio3 = 90;
 	public static int enemyReceiveRatio4 = 95;
