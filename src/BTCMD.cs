@@ -16,9 +16,9 @@ internal static class BTBTLCMD {
 	public const int VIB_LENGTH = 2; // 00000010
 	public const int SUPER_SHOOT = 3; // 00000011
 	public const int I_AM_CLIENT = 4;
-	public const byte CMD_HAS_BALL = (byte)129; // 10000001
-	public const byte CMD_SHOT_BALL = (byte)130; // 10000010
-	public const byte CMD_UPDATE_POINT = (byte)131; // 10000011
+	public const byte CMD_HAS_BALL = 129; // 10000001
+	public const byte CMD_SHOT_BALL = 130; // 10000010
+	public const byte CMD_UPDATE_POINT = 131; // 10000011
 	public const int CMD_SEND_BALL_POINT = 132; // 10000100
 	public const int CMD_SET_DIFFICULTY = 133; // 10000101
 	public const int CMD_CLIENT_CONNECT = 134; // 10000110
@@ -28,7 +28,7 @@ internal static class BTBTLCMD {
 	/// <summary>
 	/// 126 has its top bit clear, unlike the other CMD_ codes from 129 upward.
 	/// </summary>
-	public const byte CMD_DISCONNECT = (byte)126; // 01111110
+	public const byte CMD_DISCONNECT = 126; // 01111110
 }
 
 /// <summary>

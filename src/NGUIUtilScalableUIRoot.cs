@@ -24,7 +24,7 @@ public class NGUIUtilScalableUIRoot : MonoBehaviour {
 			if(!uiRoot_) {
 				return 1;
 			}
-			return ((float)Screen.height / (float)uiRoot_.manualHeight);
+			return ((float)Screen.height / uiRoot_.manualHeight);
 		}
 	}
 
@@ -45,7 +45,7 @@ public class NGUIUtilScalableUIRoot : MonoBehaviour {
 
 		// 設計想定外サイズの場合は、内容が見えなくならないよう多少調整する ////////
 		// （現時点では最低でも横幅はこのサイズ以上にして設計しているので、縦は拡げるよう調整する）
-		float ratio = ((float)(Screen.height * this.manualWidth) / (float)(Screen.width * this.manualHeight));
+		float ratio = ((float)(Screen.height * this.manualWidth) / (Screen.width * this.manualHeight));
 		if (ratio > 1) {
 			manualHeight = (int)(manualHeight * ratio);
 		}

@@ -56,13 +56,13 @@ public class VRCursorViewer : MonoBehaviour {
 
 	void OnCollisionEnter(Collision collision) {
 		if (collision.collider.tag.Equals ("VRButton") == true) {
-			vrBtn = collision.gameObject.GetComponent<Button>() as Button;
+			vrBtn = collision.gameObject.GetComponent<Button>();
 		}
 	}
 
 	void OnCollisionStay(Collision collision) {
 		if (collision.collider.tag.Equals ("VRButton") == true) {
-			vrBtn = collision.gameObject.GetComponent<Button>() as Button;
+			vrBtn = collision.gameObject.GetComponent<Button>();
 		}
 	}
 	void OnCollisionExit(Collision collision) {
