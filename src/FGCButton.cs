@@ -43,8 +43,7 @@ public class FGCButton : MonoBehaviour {
 		// Full screen is turned off while the ranking screen is shown; AppSteroidModalGuiEnded
 		// turns it back on when that screen closes.
 		Screen.fullScreen = false;
-        Action act = new Action( AppSteroidModalGuiEnded );
-        FASGui.ShowGUI (FASGui.Mode.RANKING , "", FASGui.Mode.PORTRAIT, false, act);
+        FASGui.ShowGUI (FASGui.Mode.RANKING , "", FASGui.Mode.PORTRAIT, false, AppSteroidModalGuiEnded);
 	}
 	
     private void AppSteroidModalGuiEnded() {
